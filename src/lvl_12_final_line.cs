@@ -78,5 +78,6 @@ public class lvl_12_final_line : MonoBehaviour {
 		
 		// None clears every constraint, not only the freeze set on entry.
 		player.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+		lm.onclick_clear();
 	}
 }
