@@ -37,9 +37,14 @@ namespace UnityEngine
             active = value;
         }
 
-        public T AddComponent<T>() where T : Component, new()
+        public T AddComponent<T>() where T : Component
         {
-            T component = new T();
+            return (T)AddComponent(typeof(T));
+        }
+
+        public Component AddComponent(System.Type componentType)
+        {
+            Component component = (Component)System.Activator.CreateInstance(componentType);
             component.gameObject = this;
             components.Add(component);
             return component;
