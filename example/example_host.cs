@@ -74,19 +74,33 @@ public class example_host
     void frame()
     {
         Engine.Step(frame_time);
+        report(true);
+    }
+
+    /// <summary>
+    /// Remembers what each object shows, printing what changed since last time when print is set.
+    /// </summary>
+    void report(bool print)
+    {
         foreach (GameObject o in Engine.objects)
         {
-            if (shown.ContainsKey(o) && shown[o] != o.activeSelf)
+            bool was;
+            if (print && shown.TryGetValue(o, out was) && was != o.activeSelf)
             {
                 Console.WriteLine((o.activeSelf ? "+" : "-") + o.name);
             }
             shown[o] = o.activeSelf;
             Text text = o.GetComponent<Text>();
-            if (text != null && texts[text] != text.text)
+            if (text == null)
+            {
+                continue;
+            }
+            string old;
+            if (print && texts.TryGetValue(text, out old) && old != text.text)
             {
                 Console.WriteLine(o.name + ": " + text.text);
-                texts[text] = text.text;
             }
+            texts[text] = text.text;
         }
     }
 
@@ -102,14 +116,6 @@ public class example_host
         }
         shown.Clear();
         texts.Clear();
-        foreach (GameObject o in Engine.objects)
-        {
-            shown[o] = o.activeSelf;
-            Text text = o.GetComponent<Text>();
-            if (text != null)
-            {
-                texts[text] = text.text;
-            }
-        }
+        report(false);
     }
 }
