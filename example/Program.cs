@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 /// <summary>
 /// Starts the game at the main menu and plays it from the commands on standard input.
@@ -13,5 +14,7 @@ static class Program
         {
             host.run(line);
         }
+        // As the engine does when the game quits.
+        PlayerPrefs.Save();
     }
 }

@@ -28,9 +28,9 @@ public abstract class game_test
     /// <summary>
     /// Starts the game at the saved level index, from the menu's page 3.
     /// </summary>
-    protected void level(int index)
+    protected void level(int index, int coins = 0)
     {
-        menu();
+        menu(coins);
         PlayerPrefs.SetInt("lvl_clear", index);
         run("click onclick_menu_items 3", "wait 5");
     }

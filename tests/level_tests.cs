@@ -20,9 +20,7 @@ public class level_tests : game_test
     [Fact]
     public void a_won_level_saves_the_next_level_and_100_coins_and_a_lost_one_fails()
     {
-        menu(coins: 50);
-        PlayerPrefs.SetInt("lvl_clear", 4);
-        run("click onclick_menu_items 3", "wait 5");
+        level(4, coins: 50);
         Assert.True(shown("level_5"));
         Assert.False(shown("level_4") || shown("level_6"));
         run("click onclick_clear");

@@ -13,7 +13,8 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// One int per key, 0 when missing, kept in PlayerPrefs.txt in the folder the game runs from.
+    /// One int per key, 0 when missing, written by Save to PlayerPrefs.txt in the folder the game
+    /// runs from.
     /// </summary>
     public static class PlayerPrefs
     {
@@ -46,7 +47,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value)
         {
             saved()[key] = value;
-            Save();
         }
 
         public static void DeleteAll()
