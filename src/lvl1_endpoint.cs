@@ -10,7 +10,7 @@ public class lvl1_endpoint : MonoBehaviour
     
     /// <summary>
     /// These are static, so they are shared across instances and survive scene reloads. Start
-    /// resets all of them except buttonCounter.
+    /// resets all of them.
     /// </summary>
     public static int buttonCounter, talk_count, trigger_count, player_find;
     public static bool timer_stop;
@@ -22,6 +22,7 @@ public class lvl1_endpoint : MonoBehaviour
         female_candidate.SetActive(false);
         boss_camera.SetActive(false);
         timer_stop = true;
+        buttonCounter = 0;
         talk_count = 0;
         trigger_count = 0;
         player_find = 0;
@@ -82,6 +83,7 @@ public class lvl1_endpoint : MonoBehaviour
         // Needs an active object named RCCCanvas that has an AudioSource.
         GameObject.Find("RCCCanvas").GetComponent<AudioSource>().enabled = false;
         interview_btn.SetActive(false);
+        buttonCounter = 1;
         // PlayerPrefs "player" of 0, or a missing key, shows the female candidate. A value of 1
         // shows the male one, and any other value shows neither.
         if(PlayerPrefs.GetInt("player") == 0)
