@@ -43,7 +43,7 @@ public class lvl3_endpoint : MonoBehaviour
                     park.fillAmount = park.fillAmount + 0.02f;
                     if(park.fillAmount == 1 && timer_stop)
                     {
-                        lm.GetComponent<level_manager>().onclick_clear();
+                        lm.onclick_clear();
                         park.enabled = false;
                         // timer_stop makes the clear run once, even though the player stays frozen
                         // in the zone.
