@@ -240,7 +240,7 @@ public class menu_handler : MonoBehaviour
         if (move_count.Equals(1) && PlayerPrefs.GetInt("GameScore") >= 200)
         {
             prchse_count = purchse_value;
-            PlayerPrefs.SetInt("GameScore", (PlayerPrefs.GetInt("GameScore") - 200));
+            PlayerPrefs.SetInt("GameScore", PlayerPrefs.GetInt("GameScore") - 200);
             PlayerPrefs.Save();
             // Coins are saved before the purchase flag. purchse_value must be 0 to 7 for Update to
             // unlock the button.
@@ -250,7 +250,7 @@ public class menu_handler : MonoBehaviour
         else if (move_count.Equals(2) && PlayerPrefs.GetInt("GameScore") >= 500)
         {
             prchse_count = purchse_value;
-            PlayerPrefs.SetInt("GameScore", (PlayerPrefs.GetInt("GameScore") - 500));
+            PlayerPrefs.SetInt("GameScore", PlayerPrefs.GetInt("GameScore") - 500);
             PlayerPrefs.Save();
             PlayerPrefs.SetInt("purchase" + prchse_count, 1);
             PlayerPrefs.Save();
@@ -391,6 +391,6 @@ public class menu_handler : MonoBehaviour
     }
     public void rate_us()
     {
-        Application.OpenURL("https://play.google.com/store/apps/details?id="); ;
+        Application.OpenURL("https://play.google.com/store/apps/details?id=");
     }
 }
